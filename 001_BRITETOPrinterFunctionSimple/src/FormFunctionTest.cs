@@ -22,8 +22,6 @@ using BRITETO.EntLib.Ports;
 using BRITETO.PrintData;
 using BRITETO.Printer.FunctionSimple;
 using BRITETO.PrinterSetting;
-using BRITETO.PrinterSetting.PrintData;
-using BRITETO.DeviceCommfirmUpdate;
 using ZaldeVia;
 using ZaldeVia.DealerFunctionImpl;
 
@@ -124,6 +122,7 @@ namespace BRITETO.Printer.FunctionSimple
                     MessageBox.Show(MyResources.choiceCom);
                     return;
                 }
+                this.CapESC();
 
                 if (sender == this.btnPrintConfigInfo) //打印配置信息
                 {
@@ -261,6 +260,7 @@ namespace BRITETO.Printer.FunctionSimple
             printer = PrinterUtility.CreatePrinterObject(this.ucPrinterListWithConfigure1.GetCurrentPrinterType());
             printer.SetPortsettings(this.ucPrinterListWithConfigure1.GetCurrentPortSettings());
             printer.ReadTimeout = 300;
+            this.SetCurrentPort();
         }
 
         private void printerDataReceived(BRITETO.EntLib.Ports.DataReceivedEventArgs args)
@@ -375,6 +375,10 @@ namespace BRITETO.Printer.FunctionSimple
         private void helpDocumentationToolStripMenuItem_Click(object sender, EventArgs e)
         {
             string language = Thread.CurrentThread.CurrentUICulture.Name.ToString();
+            string helpDir = AppDomain.CurrentDomain.BaseDirectory + "\\Help\\";
+            if (!System.IO.File.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help", language + ".txt")))
+                language = "en-US";
+            ShellExecute(IntPtr.Zero, new StringBuilder("Open"), new StringBuilder(language + ".txt"), new StringBuilder(""), new StringBuilder(helpDir), 1);
         }
 
         //关于
@@ -803,6 +807,8 @@ namespace BRITETO.Printer.FunctionSimple
             // tabPrinter
             // 
             resources.ApplyResources(this.tabPrinter, "tabPrinter");
+            // Mono's TabPage.ImageKey setter reads the ImageList of its TabControl, so one must be set.
+            this.tabPrinter.ImageList = new System.Windows.Forms.ImageList();
             this.tabPrinter.Controls.Add(this.tabPSetting);
             this.tabPrinter.Controls.Add(this.tabPInfo);
             this.tabPrinter.Name = "tabPrinter";
