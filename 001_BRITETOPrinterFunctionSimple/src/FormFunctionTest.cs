@@ -281,10 +281,9 @@ namespace BRITETO.Printer.FunctionSimple
         private void DataReceivedAction(byte[] data)
         {
             byte[] bytesReceived = new byte[16];
-            int c = currentPort.ReadData(bytesReceived, 0, 16);
             if (data == null || data.Length == 0)
             {
-                currentPort.ReadData(bytesReceived, 0, 16);
+                int c = currentPort.ReadData(bytesReceived, 0, 16);
 
                 data = new byte[c];
                 for (int i = 0; i < c; i++)
@@ -493,10 +492,13 @@ namespace BRITETO.Printer.FunctionSimple
                     // The error text set above stays when the registry key is missing.
                     RegistryKey LM = Registry.LocalMachine;
                     RegistryKey Software = LM.OpenSubKey("SOFTWARE");
-                    Software = Software.OpenSubKey("ZALVERIX-108K");
+                    RegistryKey driverKey = Software.OpenSubKey("ZALVERIX-108K");
+                    Software.Close();
+                    Software = driverKey;
                     if (Software != null)
                     {
                         lblDriverVer.Text = Software.GetValue("Version").ToString();
+                        Software.Close();
                     }
                     // Get the printer parameter.
                     if (this.portChanged)
@@ -561,7 +563,7 @@ namespace BRITETO.Printer.FunctionSimple
                         this.printer.WriteData(bytesOut2, bytesOut2.Length);
                         Thread.Sleep(20);
                         byte[] readData = new byte[4];
-                        int len = printer.ReadData(ref readData, 0, 3);   // Receive data OK and more than three bytes.
+                        int len = printer.ReadData(ref readData, 0, 4);   // Receive data OK, three or four bytes.
                         if (len == 3)
                         {
                             // Three bytes print as dotted numbers, e.g. 1, 2, 3 gives "V 1.2.3".

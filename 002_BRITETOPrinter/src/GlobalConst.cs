@@ -156,7 +156,7 @@ namespace BRITETO.Printer
         public static string NIsbtnCharacterTest = "MPD2,PPTII-A(ETH),PPTII-A,PICCO,MAX 58,POS58A,MPRINT G58,MPT58-LV,LP58B,HKA57," +
         "KM-100,HTP-108K,LPQ118,LPG4,KM-118,ELP-108ES,HLP106A,HLP106B,HLP106D,HLP106E,LW-888,QR-580,MPT8,M-8,DP-24,DP-34" +
         ",LPQ58,LPQ80,L-2,L-3,SMP-L258,SMP-L380,MLP2,M-5,R42,MPT-II,MPT-II(BT4.0),MPTII-LV,M-1,";
-        public static string NIsbtnBlockPrint = "MMPD2,LP58A,MLP2,M-5,";
+        public static string NIsbtnBlockPrint = "MPD2,MLP58A,MLP2,M-5,";
 
         public static string OIsbtnBlockPrint = "LP58B,DP-24,DP-34,LPQ58,LPQ80,L-2,L-3,SMP-L258,SMP-L380,";
 
@@ -198,7 +198,7 @@ namespace BRITETO.Printer
 
         public static string NIsbtnIDSN = "MPD2,";
 
-        public static string IsbtnRFID = "MPT8,M-8";
+        public static string IsbtnRFID = "MPT8,M-8,";
 
         public static string IsbtnSellPrint = "TP801,TP805,TP806,POS80A,POS80B,POS80C,DT-210,DT-230,WT-810,WT-820" +
         ",SMP-R381,SMP-R385,SMP-R386,MAX80X,HKA80,STEP-5,STEP-5e,";
