@@ -69,7 +69,6 @@ namespace BRITETO.Printer.FunctionSimple
         public FormFunctionTest()
         {
             InitializeComponent();
-            string culturename = Thread.CurrentThread.CurrentUICulture.Name;
             this.ucPrinterListWithConfigure1.PrinterListChanged += new EventHandler(PrinterListChanged);
             Program.isRun = false;
             this.Text += System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString();
@@ -359,21 +358,19 @@ namespace BRITETO.Printer.FunctionSimple
         //英文
         private void englishToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string culture = "en-US";
-            CurrentCulture(culture);
+            CurrentCulture("en-US");
         }
 
         //中文
         private void chineseToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string culture = "zh-CN";
-            CurrentCulture(culture);
+            CurrentCulture("zh-CN");
         }
 
         //文档帮助
         private void helpDocumentationToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            string language = Thread.CurrentThread.CurrentUICulture.Name.ToString();
+            string language = Thread.CurrentThread.CurrentUICulture.Name;
             string helpDir = AppDomain.CurrentDomain.BaseDirectory + "\\Help\\";
             if (!System.IO.File.Exists(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Help", language + ".txt")))
                 language = "en-US";
