@@ -487,15 +487,13 @@ namespace BRITETO.Printer.FunctionSimple
                     // Get the PC driver version.
                     lblDriverVer.Text = MyResources.ReciveDataError;
                     // The error text set above stays when the registry key is missing.
-                    RegistryKey LM = Registry.LocalMachine;
-                    RegistryKey Software = LM.OpenSubKey("SOFTWARE");
+                    RegistryKey Software = Registry.LocalMachine.OpenSubKey("SOFTWARE");
                     RegistryKey driverKey = Software.OpenSubKey("ZALVERIX-108K");
                     Software.Close();
-                    Software = driverKey;
-                    if (Software != null)
+                    if (driverKey != null)
                     {
-                        lblDriverVer.Text = Software.GetValue("Version").ToString();
-                        Software.Close();
+                        lblDriverVer.Text = driverKey.GetValue("Version").ToString();
+                        driverKey.Close();
                     }
                     // Get the printer parameter.
                     if (this.portChanged)
