@@ -531,7 +531,7 @@ namespace BRITETO.Printer.FunctionSimple
                         byte[] readData = new byte[4];
                         // Any positive count is accepted, so a 1 to 3 byte reply is still
                         // combined. Unread slots keep the 0 from the fresh array.
-                        if (printer.ReadData(ref readData, 0, 4) > 0)      // Receive data OK and more than four byte.
+                        if (printer.ReadData(ref readData, 0, 4) > 0)      // Receive data OK, one to four bytes.
                         {
                             // The four reply bytes are combined high byte first. Example: 00 00 27
                             // 10 gives 10000. Integer division by 10 before multiplying by 3 gives
